@@ -1,0 +1,155 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AssetImporter4 : MonoBehaviour
+{
+    public Color[] randomColors;
+
+    public GameObject menuPrefab;
+    public Set animeSet;
+    public Set autumnSet;
+    public Set carSet;
+    public Set citySet;
+    public Set halloweenSet;
+
+    AssetsScript assetsScript;
+    Transform mainMenu;
+    LevelManagerScript myScript;
+
+    void GetReferences()
+    {
+        mainMenu = GameObject.Find("ButtonParent").transform;
+        myScript = Camera.main.GetComponent<LevelManagerScript>();
+        assetsScript = FindObjectOfType<AssetsScript>();
+    }
+
+    public void DeleteAll()
+    {
+        GetReferences();
+
+        GameObject[] array = new GameObject[mainMenu.childCount];
+
+        for (int i = 0; i < mainMenu.childCount; i++)
+        {
+            array[i] = mainMenu.GetChild(i).gameObject;
+        }
+
+        for (int i = 0; i < array.Length; i++)
+        {
+            DestroyImmediate(array[i]);
+        }
+    }
+
+
+    void UnloadPreviousApp()
+    {
+        GetReferences();
+
+        for (int i = 0; i < mainMenu.childCount; i++)
+        {
+            DestroyImmediate(mainMenu.GetChild(0).gameObject);
+        }
+
+    }
+
+    public void ImportAnimeApplication()
+    {
+        for (int j = 0; j < animeSet.images.Length; j++)
+        {
+            GameObject gameObject = Instantiate(menuPrefab);
+            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = animeSet.menuIcons[j];
+            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            gameObject.name = ("Picture" + j);
+            gameObject.transform.SetParent(mainMenu);
+            gameObject.transform.localScale = Vector3.one;
+            if (j < 10)
+            {
+                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+            }
+            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
+        }
+        assetsScript.importedSet = new Set();
+        assetsScript.importedSet = animeSet;
+    }
+
+    public void ImportAutumnApplication()
+    {
+        for (int j = 0; j < autumnSet.images.Length; j++)
+        {
+            GameObject gameObject = Instantiate(menuPrefab);
+            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = autumnSet.menuIcons[j];
+            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            gameObject.name = ("Picture" + j);
+            gameObject.transform.SetParent(mainMenu);
+            gameObject.transform.localScale = Vector3.one;
+            if (j < 10)
+            {
+                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+            }
+            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
+        }
+        assetsScript.importedSet = new Set();
+        assetsScript.importedSet = autumnSet;
+    }
+
+    public void ImportCarApplication()
+    {
+        for (int j = 0; j < carSet.images.Length; j++)
+        {
+            GameObject gameObject = Instantiate(menuPrefab);
+            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = carSet.menuIcons[j];
+            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            gameObject.name = ("Picture" + j);
+            gameObject.transform.SetParent(mainMenu);
+            gameObject.transform.localScale = Vector3.one;
+            if (j < 10)
+            {
+                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+            }
+            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
+        }
+        assetsScript.importedSet = new Set();
+        assetsScript.importedSet = carSet;
+    }
+
+    public void ImportCityApplication()
+    {
+        for (int j = 0; j < citySet.images.Length; j++)
+        {
+            GameObject gameObject = Instantiate(menuPrefab);
+            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = citySet.menuIcons[j];
+            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            gameObject.name = ("Picture" + j);
+            gameObject.transform.SetParent(mainMenu);
+            gameObject.transform.localScale = Vector3.one;
+            if (j < 10)
+            {
+                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+            }
+            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
+        }
+        assetsScript.importedSet = new Set();
+        assetsScript.importedSet = citySet;
+    }
+
+    public void ImportHalloweenApplication()
+    {
+        for (int j = 0; j < halloweenSet.images.Length; j++)
+        {
+            GameObject gameObject = Instantiate(menuPrefab);
+            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = halloweenSet.menuIcons[j];
+            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            gameObject.name = ("Picture" + j);
+            gameObject.transform.SetParent(mainMenu);
+            gameObject.transform.localScale = Vector3.one;
+            if (j < 10)
+            {
+                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+            }
+            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
+        }
+        assetsScript.importedSet = new Set();
+        assetsScript.importedSet = halloweenSet;
+    }
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AssetsScript : MonoBehaviour
+{
+
+    public Set importedSet;
+}
