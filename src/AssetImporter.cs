@@ -52,6 +52,7 @@ public class AssetImporter : MonoBehaviour {
 
     public void ImportApplication1()
     {
+        GetReferences();
         for (int j = 0; j < application1.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);
@@ -75,6 +76,7 @@ public class AssetImporter : MonoBehaviour {
 
     public void ImportAnimalApp()
     {
+        GetReferences();
         for (int j = 0; j < animalSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);
@@ -97,6 +99,7 @@ public class AssetImporter : MonoBehaviour {
 
     public void ImportFlowerApp()
     {
+        GetReferences();
         for (int j = 0; j < flowerSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -118,6 +121,7 @@ public class AssetImporter : MonoBehaviour {
 
     public void ImportChristmasApp()
     {
+        GetReferences();
         for (int j = 0; j < christmasSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);
@@ -140,6 +144,7 @@ public class AssetImporter : MonoBehaviour {
 
     public void ImportCatApp()
     {
+        GetReferences();
         for (int j = 0; j < catSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);

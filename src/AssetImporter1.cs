@@ -52,6 +52,7 @@ public class AssetImporter1 : MonoBehaviour {
 
     public void ImportDogApplication()
     {
+        GetReferences();
         for (int j = 0; j < dogSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);
@@ -73,6 +74,7 @@ public class AssetImporter1 : MonoBehaviour {
 
     public void ImportOwlApplication()
     {
+        GetReferences();
         for (int j = 0; j < owlSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);
@@ -96,6 +98,7 @@ public class AssetImporter1 : MonoBehaviour {
 
     public void ImportSeaWorldApplication()
     {
+        GetReferences();
         for (int j = 0; j < seaWorldSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -117,6 +120,7 @@ public class AssetImporter1 : MonoBehaviour {
 
     public void ImportEasterApplication()
     {
+        GetReferences();
         for (int j = 0; j < easterSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -138,6 +142,7 @@ public class AssetImporter1 : MonoBehaviour {
 
     public void ImportCastleApplication()
     {
+        GetReferences();
         for (int j = 0; j < castleSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														

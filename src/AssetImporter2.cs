@@ -52,6 +52,7 @@ public class AssetImporter2 : MonoBehaviour {
 
     public void ImportForestApplication()
     {
+        GetReferences();
         for (int j = 0; j < forestSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);
@@ -74,6 +75,7 @@ public class AssetImporter2 : MonoBehaviour {
 
     public void ImportHorseApplication()
     {
+        GetReferences();
         for (int j = 0; j < horseSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -96,6 +98,7 @@ public class AssetImporter2 : MonoBehaviour {
 
     public void ImportDragonApplication()
     {
+        GetReferences();
         for (int j = 0; j < dragonSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -117,6 +120,7 @@ public class AssetImporter2 : MonoBehaviour {
 
     public void ImportFantasyApplication()
     {
+        GetReferences();
         for (int j = 0; j < fantasySet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -138,6 +142,7 @@ public class AssetImporter2 : MonoBehaviour {
 
     public void ImportMusicApplication()
     {
+        GetReferences();
         for (int j = 0; j < musicSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														

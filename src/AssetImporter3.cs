@@ -52,6 +52,7 @@ public class AssetImporter3 : MonoBehaviour {
 
     public void ImportLoveApplication()
     {
+        GetReferences();
         for (int j = 0; j < loveSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);
@@ -74,6 +75,7 @@ public class AssetImporter3 : MonoBehaviour {
 
     public void ImportFairyApplication()
     {
+        GetReferences();
         for (int j = 0; j < fairySet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -95,6 +97,7 @@ public class AssetImporter3 : MonoBehaviour {
 
     public void ImportStormApplication()
     {
+        GetReferences();
         for (int j = 0; j < stormSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -116,6 +119,7 @@ public class AssetImporter3 : MonoBehaviour {
 
     public void ImportFoodApplication()
     {
+        GetReferences();
         for (int j = 0; j < foodSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														
@@ -138,6 +142,7 @@ public class AssetImporter3 : MonoBehaviour {
 
     public void ImportAbstractApplication()
     {
+        GetReferences();
         for (int j = 0; j < abstractSet.images.Length; j++)
         {
             GameObject newItem0 = Instantiate(menuPrefab);														

@@ -54,6 +54,7 @@ public class AssetImporter4 : MonoBehaviour
 
     public void ImportAnimeApplication()
     {
+        GetReferences();
         for (int j = 0; j < animeSet.images.Length; j++)
         {
             GameObject gameObject = Instantiate(menuPrefab);
@@ -74,6 +75,7 @@ public class AssetImporter4 : MonoBehaviour
 
     public void ImportAutumnApplication()
     {
+        GetReferences();
         for (int j = 0; j < autumnSet.images.Length; j++)
         {
             GameObject gameObject = Instantiate(menuPrefab);
@@ -94,6 +96,7 @@ public class AssetImporter4 : MonoBehaviour
 
     public void ImportCarApplication()
     {
+        GetReferences();
         for (int j = 0; j < carSet.images.Length; j++)
         {
             GameObject gameObject = Instantiate(menuPrefab);
@@ -114,6 +117,7 @@ public class AssetImporter4 : MonoBehaviour
 
     public void ImportCityApplication()
     {
+        GetReferences();
         for (int j = 0; j < citySet.images.Length; j++)
         {
             GameObject gameObject = Instantiate(menuPrefab);
@@ -134,6 +138,7 @@ public class AssetImporter4 : MonoBehaviour
 
     public void ImportHalloweenApplication()
     {
+        GetReferences();
         for (int j = 0; j < halloweenSet.images.Length; j++)
         {
             GameObject gameObject = Instantiate(menuPrefab);
