@@ -62,7 +62,9 @@ public class GetBundle : MonoBehaviour
 
             if (string.IsNullOrEmpty(www.error))
             {
-                assetBundle = www.assetBundle;
+                //KEEP THE BUNDLE IF IT IS STILL LOADED FROM A LAST VISIT
+                if (assetBundle == null)
+                    assetBundle = www.assetBundle;
             }
             else
             {

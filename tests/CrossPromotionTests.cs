@@ -64,6 +64,22 @@ public class CrossPromotionTests : SceneTest
     }
 
     [Fact]
+    public void ASceneLoadedAgainKeepsTheBundleThatIsStillLoaded()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(CachedBundle));
+        File.WriteAllBytes(CachedBundle, bundle);
+        scene.Start();
+        AssetBundle loaded = GetBundle.assetBundle;
+
+        GameScene again = new GameScene(null);
+        again.Start();
+
+        Assert.Same(loaded, GetBundle.assetBundle);
+        Assert.True(again.getBundle.crossPromoButton.activeSelf);
+        Assert.Equal(10, again.getBundle.buttonParent.childCount);
+    }
+
+    [Fact]
     public void WithNoCacheTheBundleIsDownloadedSavedAndShown()
     {
         scene.getBundle.bundleWebLocation = Serve("bundle");

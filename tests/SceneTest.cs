@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// the scene, LevelManagerScript.Instance and GetBundle.assetBundle are static
+// the scene, LevelManagerScript.Instance, GetBundle.assetBundle and the loaded bundles are static
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // each test on a new scene as the start builds it, with its own persistentDataPath and console
@@ -17,6 +17,7 @@ public abstract class SceneTest : IDisposable
     {
         GameObject.scene.Clear();
         GetBundle.assetBundle = null;
+        AssetBundle.loaded.Clear();
         LevelManagerScript.isSwaping = false;
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         Console.SetOut(console);

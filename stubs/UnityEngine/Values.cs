@@ -62,7 +62,7 @@ namespace UnityEngine
     {
         // a folder on this machine; settable, as there is no player to set it
         public static string persistentDataPath { get; set; } =
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d");
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "unity3d");
 
         // there is no browser here: the URL is printed
         public static void OpenURL(string url)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, not a rebuild of it: WWW loads a file:// or http:// URL, and an
 // AssetBundle is a small JSON text that names, for each asset, its components and their fields.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -63,15 +64,26 @@ namespace UnityEngine
             isDone = true;
         }
 
+        // like Unity, null while a bundle with the same files is loaded
         public AssetBundle assetBundle
         {
-            get { return new AssetBundle(bytes); }
+            get
+            {
+                if (!AssetBundle.loaded.Add(Convert.ToBase64String(bytes)))
+                {
+                    Debug.Log("The AssetBundle can't be loaded because another AssetBundle with the same files is already loaded.");
+                    return null;
+                }
+                return new AssetBundle(bytes);
+            }
         }
     }
 
     // e.g. {"CrossPromoPrefab": {"BundleScript": {"crossPromotions": [{"appID": 7, "packagename": "com.example.seven", "appIcon": {"name": "seven"}}]}}}
     public class AssetBundle
     {
+        // the files of each bundle loaded; nothing here unloads one
+        internal static readonly HashSet<string> loaded = new HashSet<string>();
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         readonly JsonElement assets;
 
