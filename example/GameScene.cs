@@ -50,7 +50,7 @@ public class GameScene
         getBundle.crossPrefab = ButtonPrefab("CrossPromoButton");
     }
 
-    // an Image and a Button, child 0 with its own, and under that a label
+    // an Image and a Button, child 0 an Image, and under that a label
     static GameObject ButtonPrefab(string name)
     {
         GameObject button = new GameObject(name);
@@ -58,7 +58,6 @@ public class GameScene
         button.AddComponent<Button>();
         GameObject icon = new GameObject("Icon");
         icon.AddComponent<Image>();
-        icon.AddComponent<Button>();
         icon.transform.SetParent(button.transform);
         new GameObject("NewImage").transform.SetParent(icon.transform);
         return button;

@@ -66,7 +66,6 @@ public class AssetImporter : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     //destroy the NewImage text
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         
@@ -90,7 +89,6 @@ public class AssetImporter : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     //destroy the NewImage text
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();
@@ -112,7 +110,6 @@ public class AssetImporter : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     //destroy the NewImage text
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();
@@ -135,7 +132,6 @@ public class AssetImporter : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     //destroy the NewImage text
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();
@@ -158,7 +154,6 @@ public class AssetImporter : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     //destroy the NewImage text
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();

@@ -65,7 +65,6 @@ public class AssetImporter2 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     //destroy the NewImage text
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
 
@@ -88,7 +87,6 @@ public class AssetImporter2 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);    
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
 
@@ -111,7 +109,6 @@ public class AssetImporter2 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);    
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();
@@ -133,7 +130,6 @@ public class AssetImporter2 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();
@@ -155,7 +151,6 @@ public class AssetImporter2 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);   
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();

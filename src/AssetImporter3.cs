@@ -65,7 +65,6 @@ public class AssetImporter3 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);     //destroy the NewImage text
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
 
@@ -88,7 +87,6 @@ public class AssetImporter3 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);    
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();
@@ -110,7 +108,6 @@ public class AssetImporter3 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);    
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
         assetsScript.importedSet = new Set();
@@ -132,7 +129,6 @@ public class AssetImporter3 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);    
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
 
@@ -155,7 +151,6 @@ public class AssetImporter3 : MonoBehaviour {
             {
                 DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);    
             }
-            UnityEngine.UI.Button button = newItem0.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>();
         }
 
 

@@ -67,7 +67,6 @@ public class AssetImporter4 : MonoBehaviour
             {
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
-            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
         }
         assetsScript.importedSet = new Set();
         assetsScript.importedSet = animeSet;
@@ -88,7 +87,6 @@ public class AssetImporter4 : MonoBehaviour
             {
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
-            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
         }
         assetsScript.importedSet = new Set();
         assetsScript.importedSet = autumnSet;
@@ -109,7 +107,6 @@ public class AssetImporter4 : MonoBehaviour
             {
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
-            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
         }
         assetsScript.importedSet = new Set();
         assetsScript.importedSet = carSet;
@@ -130,7 +127,6 @@ public class AssetImporter4 : MonoBehaviour
             {
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
-            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
         }
         assetsScript.importedSet = new Set();
         assetsScript.importedSet = citySet;
@@ -151,7 +147,6 @@ public class AssetImporter4 : MonoBehaviour
             {
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
-            Button component = gameObject.transform.GetChild(0).GetComponent<Button>();
         }
         assetsScript.importedSet = new Set();
         assetsScript.importedSet = halloweenSet;
