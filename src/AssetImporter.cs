@@ -69,7 +69,6 @@ public class AssetImporter : MonoBehaviour {
         }
 
         
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = application1;
      }
 
@@ -91,7 +90,6 @@ public class AssetImporter : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = animalSet;
     }
 
@@ -112,7 +110,6 @@ public class AssetImporter : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = flowerSet;
     }
 
@@ -134,7 +131,6 @@ public class AssetImporter : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = christmasSet;
     }
 
@@ -156,7 +152,6 @@ public class AssetImporter : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = catSet;
     }
 }

@@ -67,7 +67,6 @@ public class AssetImporter1 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = dogSet;
     }
 
@@ -90,7 +89,6 @@ public class AssetImporter1 : MonoBehaviour {
         }
 
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = owlSet;
     }
 
@@ -111,7 +109,6 @@ public class AssetImporter1 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = seaWorldSet;
     }
 
@@ -132,7 +129,6 @@ public class AssetImporter1 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = easterSet;
     }
 
@@ -153,7 +149,6 @@ public class AssetImporter1 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = castleSet;
     }
 }

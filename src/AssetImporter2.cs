@@ -68,7 +68,6 @@ public class AssetImporter2 : MonoBehaviour {
         }
 
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = forestSet;
     }
 
@@ -90,7 +89,6 @@ public class AssetImporter2 : MonoBehaviour {
         }
 
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = horseSet;
     }
 
@@ -111,7 +109,6 @@ public class AssetImporter2 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = dragonSet;
     }
 
@@ -132,7 +129,6 @@ public class AssetImporter2 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = fantasySet;
     }
 
@@ -153,7 +149,6 @@ public class AssetImporter2 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = musicSet;
     }
 }

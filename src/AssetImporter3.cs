@@ -68,7 +68,6 @@ public class AssetImporter3 : MonoBehaviour {
         }
 
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = loveSet;
     }
 
@@ -89,7 +88,6 @@ public class AssetImporter3 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = fairySet;
     }
 
@@ -110,7 +108,6 @@ public class AssetImporter3 : MonoBehaviour {
             }
         }
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = stormSet;
     }
 
@@ -132,7 +129,6 @@ public class AssetImporter3 : MonoBehaviour {
         }
 
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = foodSet;
     }
 
@@ -154,7 +150,6 @@ public class AssetImporter3 : MonoBehaviour {
         }
 
 
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = abstractSet;
     }
 }

@@ -68,7 +68,6 @@ public class AssetImporter4 : MonoBehaviour
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = animeSet;
     }
 
@@ -88,7 +87,6 @@ public class AssetImporter4 : MonoBehaviour
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = autumnSet;
     }
 
@@ -108,7 +106,6 @@ public class AssetImporter4 : MonoBehaviour
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = carSet;
     }
 
@@ -128,7 +125,6 @@ public class AssetImporter4 : MonoBehaviour
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = citySet;
     }
 
@@ -148,7 +144,6 @@ public class AssetImporter4 : MonoBehaviour
                 DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
-        assetsScript.importedSet = new Set();
         assetsScript.importedSet = halloweenSet;
     }
 
