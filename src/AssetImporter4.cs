@@ -57,15 +57,15 @@ public class AssetImporter4 : MonoBehaviour
         GetReferences();
         for (int j = 0; j < animeSet.images.Length; j++)
         {
-            GameObject gameObject = Instantiate(menuPrefab);
-            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = animeSet.menuIcons[j];
-            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
-            gameObject.name = ("Picture" + j);
-            gameObject.transform.SetParent(mainMenu);
-            gameObject.transform.localScale = Vector3.one;
+            GameObject newItem0 = Instantiate(menuPrefab);
+            newItem0.transform.GetChild(0).GetComponent<Image>().sprite = animeSet.menuIcons[j];
+            newItem0.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            newItem0.name = "Picture" + j;
+            newItem0.transform.SetParent(mainMenu);
+            newItem0.transform.localScale = Vector3.one;
             if (j < 10)
             {
-                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+                DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
         assetsScript.importedSet = animeSet;
@@ -76,15 +76,15 @@ public class AssetImporter4 : MonoBehaviour
         GetReferences();
         for (int j = 0; j < autumnSet.images.Length; j++)
         {
-            GameObject gameObject = Instantiate(menuPrefab);
-            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = autumnSet.menuIcons[j];
-            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
-            gameObject.name = ("Picture" + j);
-            gameObject.transform.SetParent(mainMenu);
-            gameObject.transform.localScale = Vector3.one;
+            GameObject newItem0 = Instantiate(menuPrefab);
+            newItem0.transform.GetChild(0).GetComponent<Image>().sprite = autumnSet.menuIcons[j];
+            newItem0.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            newItem0.name = "Picture" + j;
+            newItem0.transform.SetParent(mainMenu);
+            newItem0.transform.localScale = Vector3.one;
             if (j < 10)
             {
-                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+                DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
         assetsScript.importedSet = autumnSet;
@@ -95,15 +95,15 @@ public class AssetImporter4 : MonoBehaviour
         GetReferences();
         for (int j = 0; j < carSet.images.Length; j++)
         {
-            GameObject gameObject = Instantiate(menuPrefab);
-            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = carSet.menuIcons[j];
-            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
-            gameObject.name = ("Picture" + j);
-            gameObject.transform.SetParent(mainMenu);
-            gameObject.transform.localScale = Vector3.one;
+            GameObject newItem0 = Instantiate(menuPrefab);
+            newItem0.transform.GetChild(0).GetComponent<Image>().sprite = carSet.menuIcons[j];
+            newItem0.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            newItem0.name = "Picture" + j;
+            newItem0.transform.SetParent(mainMenu);
+            newItem0.transform.localScale = Vector3.one;
             if (j < 10)
             {
-                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+                DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
         assetsScript.importedSet = carSet;
@@ -114,15 +114,15 @@ public class AssetImporter4 : MonoBehaviour
         GetReferences();
         for (int j = 0; j < citySet.images.Length; j++)
         {
-            GameObject gameObject = Instantiate(menuPrefab);
-            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = citySet.menuIcons[j];
-            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
-            gameObject.name = ("Picture" + j);
-            gameObject.transform.SetParent(mainMenu);
-            gameObject.transform.localScale = Vector3.one;
+            GameObject newItem0 = Instantiate(menuPrefab);
+            newItem0.transform.GetChild(0).GetComponent<Image>().sprite = citySet.menuIcons[j];
+            newItem0.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            newItem0.name = "Picture" + j;
+            newItem0.transform.SetParent(mainMenu);
+            newItem0.transform.localScale = Vector3.one;
             if (j < 10)
             {
-                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+                DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
         assetsScript.importedSet = citySet;
@@ -133,15 +133,15 @@ public class AssetImporter4 : MonoBehaviour
         GetReferences();
         for (int j = 0; j < halloweenSet.images.Length; j++)
         {
-            GameObject gameObject = Instantiate(menuPrefab);
-            gameObject.transform.GetChild(0).GetComponent<Image>().sprite = halloweenSet.menuIcons[j];
-            gameObject.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
-            gameObject.name = ("Picture" + j);
-            gameObject.transform.SetParent(mainMenu);
-            gameObject.transform.localScale = Vector3.one;
+            GameObject newItem0 = Instantiate(menuPrefab);
+            newItem0.transform.GetChild(0).GetComponent<Image>().sprite = halloweenSet.menuIcons[j];
+            newItem0.GetComponent<Image>().color = randomColors[Random.Range(0, randomColors.Length)];
+            newItem0.name = "Picture" + j;
+            newItem0.transform.SetParent(mainMenu);
+            newItem0.transform.localScale = Vector3.one;
             if (j < 10)
             {
-                DestroyImmediate(gameObject.transform.GetChild(0).GetChild(0).gameObject);
+                DestroyImmediate(newItem0.transform.GetChild(0).GetChild(0).gameObject);
             }
         }
         assetsScript.importedSet = halloweenSet;
