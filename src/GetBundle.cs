@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class GetBundle : MonoBehaviour

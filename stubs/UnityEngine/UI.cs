@@ -69,11 +69,3 @@ namespace UnityEngine.EventSystems
         void OnEndDrag(PointerEventData eventData);
     }
 }
-
-// imported by GetBundle, which calls nothing of it
-namespace UnityEngine.SceneManagement
-{
-    public static class SceneManager
-    {
-    }
-}
