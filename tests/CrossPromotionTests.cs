@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// jobs 3 and 4: GetBundle.Start, from the cache or downloaded, then the promotions
+// GetBundle.Start, from the cache or downloaded, then the promotions
 public class CrossPromotionTests : SceneTest
 {
     static readonly byte[] bundle = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "bundle.json"));

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// jobs 1 and 2: the importers that the editor calls
+// the importers that the editor calls
 public class MenuTests : SceneTest
 {
     [Fact]

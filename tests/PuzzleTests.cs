@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine.UI;
 using Xunit;
 
-// job 5: the player drags a piece of the 3x3 board, the empty place in the last corner
+// the player drags a piece of the 3x3 board, the empty place in the last corner
 public class PuzzleTests : SceneTest
 {
     public PuzzleTests()
